@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading;
-using System.Windows;
+using System.Windows.Forms;
 
 /// <summary>
 /// 주요 게임 루틴을 관리하는 객체입니다.

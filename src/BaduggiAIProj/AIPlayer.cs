@@ -883,7 +883,7 @@ namespace BaduggiAIProj
                 if (moneys < temp[num]) return -1;
             }
 
-            int index = Math.Clamp(num, 0, Channel.Length - 1);
+            int index = Math.Min(Math.Max(num, 0), Channel.Length - 1);
             return Channel[index];
         }
 

@@ -1,0 +1,11 @@
+namespace BaduggiAIProj.Util
+{
+    public enum eBettingType
+    {
+        BBING,
+        CALL,
+        HALF,
+        DIE,
+        CHECK
+    }
+}
