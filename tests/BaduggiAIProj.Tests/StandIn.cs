@@ -1,0 +1,101 @@
+using BaduggiAIProj;
+using BaduggiAIProj.Controller;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BaduggiAIProj.Tests
+{
+    /// <summary>
+    /// Runs the tests from the folder that holds Resources/, with the stand-in game server on the
+    /// Stage port of Config.json, started once for the whole run; the bots connect to it.
+    /// </summary>
+    public static class StandIn
+    {
+        private static Process m_Server;
+
+        static StandIn()
+        {
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        public static void Start()
+        {
+            if (m_Server != null)
+                return;
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs/server/server.js")))
+                root = Path.GetDirectoryName(root);
+            m_Server = Process.Start(new ProcessStartInfo("sh", $"-c \"exec node '{root}/stubs/server/server.js' 3002 > server.log\"") { UseShellExecute = false });
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => m_Server.Kill();
+            WaitUntil(() => Logged("stand-in game server"), 20, "the stand-in did not start");
+        }
+
+        /// <summary>
+        /// True once the stand-in has logged a line holding the text.
+        /// </summary>
+        public static bool Logged(string text)
+        {
+            using (var log = new FileStream("server.log", FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
+                return new StreamReader(log).ReadToEnd().Contains(text);
+        }
+
+        public static void WaitUntil(Func<bool> condition, int seconds, string message)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, message);
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// Short waits for the bots, and the given checks for the lobby's branches.
+        /// </summary>
+        public static void Config(int join, int make, int coffers, int reward)
+        {
+            JObject config = JObject.Parse(File.ReadAllText("Resources/AiCondition.json"));
+            config["Join Room"]["Random"]["Condition Number"] = join;
+            config["Join Room"]["FAIL_JOIN_ROOM To RejoinTimer"] = 1;
+            config["Make Room"]["Random"]["Condition Number"] = make;
+            config["Coffers"]["deposit"]["Random"]["Condition Number"] = coffers;
+            config["Coffers"]["deposit"]["Condition Money"] = 0;
+            config["Reward"]["Random"]["Condition Number"] = reward;
+            config["Betting"]["Betting Random Time"] = JObject.Parse("{\"Min\": 0.3, \"Max\": 0.8}");
+            config["Betting"]["Card Change Random Time"] = JObject.Parse("{\"Min\": 0.3, \"Max\": 0.8}");
+            config["Betting"]["Room Wait Time"] = JObject.Parse("{\"Min\": 3, \"Max\": 4}");
+            ServerConfig.SaveData(new JSONObject(config));
+        }
+
+        /// <summary>
+        /// Starts the launcher rows' bots as the launcher does and waits for each to log in.
+        /// </summary>
+        public static PlayerControll StartBots(Dictionary<int, int[]> rows)
+        {
+            Start();
+            ServerConfig.m_ServerType = ServerConfig.ServerType.eStage;
+            PlayerControll bots = new PlayerControll(rows);
+            WaitUntil(() => PlayerControll.m_SocketList.Values.All(bot => bot.m_UserObject != null), 30, "the bots did not log in");
+            return bots;
+        }
+
+        /// <summary>
+        /// The running window's Stop: waits until every bot has left and been removed. A bot is
+        /// removed from a lobby branch, so the join check is let through.
+        /// </summary>
+        public static void StopBots()
+        {
+            Config(100, 0, 0, 0);
+            PlayerControll.g_AllStop = true;
+            WaitUntil(() => PlayerControll.m_SocketList.Count == 0, 90, "the bots did not stop");
+        }
+    }
+}
