@@ -35,8 +35,10 @@ public class MainFrame : Singleton<MainFrame>
     {
         RemoveList = new List<string>();
         m_isRun = true;
-        // The frame loop runs on its own thread and starts before base.Init.
+        // The frame loop runs on its own background thread, so closing the launcher ends the
+        // process, and starts before base.Init.
         m_FrameThread = new Thread(Frame);
+        m_FrameThread.IsBackground = true;
         m_FrameThread.Start();
 
         base.Init();

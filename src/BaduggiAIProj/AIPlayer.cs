@@ -775,12 +775,14 @@ namespace BaduggiAIProj
             AI.AiNode Room = new AI.AiNode(m_RoomFrame.Frame);
             m_RootNode.AddNext(Lobby, () => m_SceneState == SceneState.Lobby);
 
-            // The lobby branches are chained. Jackpot bell, jackpot key, join and make are tried
-            // in that order, each behind its own check.
+            // The lobby branches are chained. Jackpot bell, jackpot key, join, make, safe and
+            // reward are tried in that order, each behind its own check.
             Lobby.AddNext(new AI.AiNode(() => m_LobbyFrame.Frame(LobbyState.Jackpot_Bell)), IsJackpot_Bell)
                 .AddNext(new AI.AiNode(() => m_LobbyFrame.Frame(LobbyState.Jackpot_Key)), IsJackpot_Key)
                 .AddNext(new AI.AiNode(() => m_LobbyFrame.Frame(LobbyState.JoinRoom)), IsJoinRoom)
-                .AddNext(new AI.AiNode(() => m_LobbyFrame.Frame(LobbyState.MakeRoom)), IsMakeRoom);
+                .AddNext(new AI.AiNode(() => m_LobbyFrame.Frame(LobbyState.MakeRoom)), IsMakeRoom)
+                .AddNext(new AI.AiNode(() => m_LobbyFrame.Frame(LobbyState.Coffers)), IsCoffers)
+                .AddNext(new AI.AiNode(() => m_LobbyFrame.Frame(LobbyState.Reward)), IsReward);
 
             m_RootNode.AddNext(Room, () => m_SceneState == SceneState.Room);
             m_Frame = new AI.AiFrame(m_RootNode);
@@ -805,6 +807,9 @@ namespace BaduggiAIProj
             m_ID = id;
             m_Password = password;
             m_RoomType = roomType;
+            m_AiLevel = level;
+            // The launcher row's stake picks the channel, so a bot of row BotN asks for stake N.
+            m_MinChannel = m_MaxChannel = Array.IndexOf(Channel, channel);
         }
         public bool IsCoffers()
         {

@@ -60,7 +60,7 @@ namespace BaduggiAIProj.Controller
 
                     // The level rises by one per setting entry in dictionary enumeration order, so
                     // the first entry gets 30, the next 31, and so on.
-                    AIPlayer player = new AIPlayer(id, "123456", 1, 30 + cal_AiLevelNumber, cal_AiLevelNumber);
+                    AIPlayer player = new AIPlayer(id, "123456", 1, 30 + cal_AiLevelNumber, v.Key);
 
                     // Overlapping index ranges throw here on the duplicate id.
                     m_SocketList.Add(player.m_ID, player);

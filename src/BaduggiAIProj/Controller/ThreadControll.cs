@@ -5,7 +5,7 @@ using System.Threading;
 namespace BaduggiAIProj.Controller
 {
     /// <summary>
-    /// Runs each bot's AI frame on a thread of its own.
+    /// Runs each bot's AI frame on a background thread of its own.
     /// </summary>
     public class ThreadControll : Singleton<ThreadControll>
     {
@@ -31,6 +31,7 @@ namespace BaduggiAIProj.Controller
                 }
             });
             thread.Name = "AI channel " + channel;
+            thread.IsBackground = true;
             thread.Start();
         }
     }

@@ -50,33 +50,20 @@ namespace BaduggiAIProj.RecvData
         }
 
         /// <summary>
-        /// Counts ordered pairs of cards whose strings differ and whose pattern parts differ, so
-        /// each such pair counts twice. For example, patterns A,A,B,B give 8.
+        /// Counts the different patterns in the hand: 4 for a made hand, 3 for a base, 2 for a
+        /// two-base. For example, patterns A,A,B,B give 2.
         /// </summary>
         public int checkEqualPatternCardCount()
         {
-            int count = 0;
-            string[] skillCmp;
-            string[] tmpCmp;
-            for (int i = 0; i < m_CardList.Count; i++)
+            List<string> patterns = new List<string>();
+            foreach (string card in m_CardList)
             {
-                skillCmp = m_CardList[i].Split('_');
-                for (int j = 0; j < m_CardList.Count; j++)
-                {
-                    // Cards with identical strings, including a card compared with itself, are
-                    // never counted.
-                    if (m_CardList[i] == m_CardList[j])
-                        continue;
-
-                    tmpCmp = m_CardList[j].Split('_');
-                    if (skillCmp[0] == tmpCmp[0])
-                        continue;
-
-                    count++;
-                }
+                string pattern = card.Split('_')[0];
+                if (!patterns.Contains(pattern))
+                    patterns.Add(pattern);
             }
 
-            return count;
+            return patterns.Count;
         }
         /// <summary>
         /// True when the total number of number matches over all requested numbers equals how many
