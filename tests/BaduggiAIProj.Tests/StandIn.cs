@@ -20,20 +20,20 @@ namespace BaduggiAIProj.Tests
     public static class StandIn
     {
         private static Process m_Server;
+        private static string m_Root = AppDomain.CurrentDomain.BaseDirectory;
 
         static StandIn()
         {
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            Directory.SetCurrentDirectory(m_Root);
+            while (!File.Exists(Path.Combine(m_Root, "stubs/server/server.js")))
+                m_Root = Path.GetDirectoryName(m_Root);
         }
 
         public static void Start()
         {
             if (m_Server != null)
                 return;
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs/server/server.js")))
-                root = Path.GetDirectoryName(root);
-            m_Server = Process.Start(new ProcessStartInfo("sh", $"-c \"exec node '{root}/stubs/server/server.js' 3002 > server.log\"") { UseShellExecute = false });
+            m_Server = Process.Start(new ProcessStartInfo("sh", $"-c \"exec node '{m_Root}/stubs/server/server.js' 3002 > server.log\"") { UseShellExecute = false });
             AppDomain.CurrentDomain.DomainUnload += (sender, e) => m_Server.Kill();
             WaitUntil(() => Logged("stand-in game server"), 20, "the stand-in did not start");
         }
@@ -58,11 +58,12 @@ namespace BaduggiAIProj.Tests
         }
 
         /// <summary>
-        /// Short waits for the bots, and the given checks for the lobby's branches.
+        /// The shipped AiCondition.json with short waits for the bots and the given checks for the
+        /// lobby's branches. Running bots read the file every tick, so it is replaced whole.
         /// </summary>
         public static void Config(int join, int make, int coffers, int reward)
         {
-            JObject config = JObject.Parse(File.ReadAllText("Resources/AiCondition.json"));
+            JObject config = JObject.Parse(File.ReadAllText(Path.Combine(m_Root, "src/Resources/AiCondition.json")));
             config["Join Room"]["Random"]["Condition Number"] = join;
             config["Join Room"]["FAIL_JOIN_ROOM To RejoinTimer"] = 1;
             config["Make Room"]["Random"]["Condition Number"] = make;
@@ -72,7 +73,8 @@ namespace BaduggiAIProj.Tests
             config["Betting"]["Betting Random Time"] = JObject.Parse("{\"Min\": 0.3, \"Max\": 0.8}");
             config["Betting"]["Card Change Random Time"] = JObject.Parse("{\"Min\": 0.3, \"Max\": 0.8}");
             config["Betting"]["Room Wait Time"] = JObject.Parse("{\"Min\": 3, \"Max\": 4}");
-            ServerConfig.SaveData(new JSONObject(config));
+            File.WriteAllText("Resources/AiCondition.json.new", config.ToString());
+            File.Replace("Resources/AiCondition.json.new", "Resources/AiCondition.json", null);
         }
 
         /// <summary>
