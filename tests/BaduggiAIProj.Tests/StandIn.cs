@@ -80,13 +80,12 @@ namespace BaduggiAIProj.Tests
         /// <summary>
         /// Starts the launcher rows' bots as the launcher does and waits for each to log in.
         /// </summary>
-        public static PlayerControll StartBots(Dictionary<int, int[]> rows)
+        public static void StartBots(Dictionary<int, int[]> rows)
         {
             Start();
             ServerConfig.m_ServerType = ServerConfig.ServerType.eStage;
-            PlayerControll bots = new PlayerControll(rows);
+            new PlayerControll(rows);
             WaitUntil(() => PlayerControll.m_SocketList.Values.All(bot => bot.m_UserObject != null), 30, "the bots did not log in");
-            return bots;
         }
 
         /// <summary>
