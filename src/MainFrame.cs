@@ -149,7 +149,13 @@ public class MainFrame : Singleton<MainFrame>
             {
                 // Queued keys are removed and the queue is emptied under lockObject, the same lock
                 // AddRemove uses.
-                RemoveList.ForEach(x => PlayerControll.m_SocketList.Remove(x));
+                // A dropped bot stops its AI thread; one dropped before its login has no frame yet.
+                RemoveList.ForEach(x =>
+                {
+                    if (PlayerControll.m_SocketList.TryGetValue(x, out var bot) && bot?.m_Frame != null)
+                        bot.StopAi();
+                    PlayerControll.m_SocketList.Remove(x);
+                });
                 RemoveList.Clear();
             }
         }

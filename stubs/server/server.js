@@ -87,9 +87,12 @@ const handlers = {
     socket.emit('responseCreateRoom', { uuid: room.uuid, name: room.name, room_type: room.room_type,
       admission_game_money: room.admission, stakes: room.stakes, mem_nickname: a.id, real_user: false });
   },
+  // A room of the stake that waits is taken first, else one in play with a free seat, where the
+  // joiner sits out the running game.
   requestJoinRoom(socket, data, a) {
-    const room = [...rooms.values()].find(r => r.state === WAIT && r.stakes === Number(data.stakes)
-      && r.seats.length < SEATS && !r.seats.includes(a.id));
+    const free = [...rooms.values()].filter(r => r.stakes === Number(data.stakes) && r.seats.length < SEATS
+      && !r.seats.includes(a.id));
+    const room = free.find(r => r.state === WAIT) || free[0];
     if (!room) {
       socket.emit('responseError', { ret_code: FAIL_JOIN_ROOM, mem_str_user_id: a.id, str_user_id: a.id });
       return;
@@ -103,7 +106,8 @@ const handlers = {
       array_users: room.seats.map((id, index) => {
         const u = accounts.get(id);
         return { str_user_id: id, n_id: u.n_id, str_nickname: id, n_avata: 0, n_level: 30, n_star_level: u.star,
-          f_star_gauge: 0, n_money: u.money, n_state: WAIT, n_index: index };
+          f_star_gauge: 0, n_money: u.money, n_state: room.game && inPlay(room.game).includes(id) ? GAME_PLAY : WAIT,
+          n_index: index };
       }) });
     tryStart(room);
   },
@@ -281,10 +285,11 @@ function changeCards(room, a, cards) {
 }
 
 // The winner is the player still in whose highest card is lowest; the first seated wins a tie.
+// When every player has folded or left, the winner is found among them all.
 function endGame(room) {
   const game = room.game;
   const high = id => Math.max(...game.hands[id].map(card => Number(card.split('_')[1])));
-  const winner = inPlay(game).reduce((best, id) => (high(id) < high(best) ? id : best));
+  const winner = (inPlay(game).length ? inPlay(game) : game.players).reduce((best, id) => (high(id) < high(best) ? id : best));
   clearTimeout(game.turnTimer);
   accounts.get(winner).money += game.pot;
   for (const id of game.players) {

@@ -73,6 +73,7 @@ namespace BaduggiAIProj.Tests
             config["Betting"]["Betting Random Time"] = JObject.Parse("{\"Min\": 0.3, \"Max\": 0.8}");
             config["Betting"]["Card Change Random Time"] = JObject.Parse("{\"Min\": 0.3, \"Max\": 0.8}");
             config["Betting"]["Room Wait Time"] = JObject.Parse("{\"Min\": 3, \"Max\": 4}");
+            config["Betting"]["Game Wait Time"] = JObject.Parse("{\"Min\": 60, \"Max\": 61}");
             File.WriteAllText("Resources/AiCondition.json.new", config.ToString());
             File.Replace("Resources/AiCondition.json.new", "Resources/AiCondition.json", null);
         }
@@ -96,7 +97,7 @@ namespace BaduggiAIProj.Tests
         {
             Config(100, 0, 0, 0);
             PlayerControll.g_AllStop = true;
-            WaitUntil(() => PlayerControll.m_SocketList.Count == 0, 90, "the bots did not stop");
+            WaitUntil(() => PlayerControll.m_SocketList.Count == 0 && Singleton<MainFrame>.Instance.RemoveList.Count == 0, 90, "the bots did not stop");
         }
     }
 }
