@@ -29,9 +29,10 @@ function toRoom(room, name, data, extra) {
   log(`-> room ${room.uuid} ${name} ${JSON.stringify(data)}`);
   new Set([...room.seats, ...(extra || [])]).forEach(id => send(id, name, data));
 }
+// Each room has one next step; a step of a game with fewer than two players still in ends it.
 function later(room, fn, ms) {
   clearTimeout(room.timer);
-  room.timer = setTimeout(fn, ms || STEP_MS);
+  room.timer = setTimeout(() => (room.game && inPlay(room.game).length < 2 ? endGame(room) : fn()), ms || STEP_MS);
 }
 
 function profile(id) {
@@ -123,13 +124,13 @@ const handlers = {
   requestBetting(socket, data, a) {
     const room = roomOf(a.id);
     const game = room && room.game;
-    if (!game || game.phase !== 'bet' || game.turn !== a.id) return;
+    if (!game || game.phase !== 'bet' || game.turn !== a.id || game.folded.has(a.id)) return;
     bet(room, a, Number(data.n_betting_type));
   },
   requestChangeCards(socket, data, a) {
     const room = roomOf(a.id);
     const game = room && room.game;
-    if (!game || game.phase !== 'change' || game.turn !== a.id) return;
+    if (!game || game.phase !== 'change' || game.turn !== a.id || game.folded.has(a.id)) return;
     changeCards(room, a, data.array_change_cards || []);
   },
   disconnect(socket) {
