@@ -233,7 +233,6 @@ function bet(room, a, type) {
   clearTimeout(game.turnTimer);
   toRoom(room, 'ntBetting', { n_id: a.n_id, big_user_money: String(a.money) });
   const players = inPlay(game);
-  if (players.length < 2) return later(room, () => endGame(room));
   const next = players.find(id => !game.acted.has(id));
   later(room, () => {
     if (next) {
