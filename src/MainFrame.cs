@@ -95,10 +95,14 @@ public class MainFrame : Singleton<MainFrame>
                 foreach (var item in PlayerControll.m_SocketList)
                 {
                     // Entries queued for removal get a "disconnect" message and skip their normal
-                    // update on this pass.
-                    if (RemoveList.Contains(item.Key))
+                    // update on this pass. The queue is read under lockObject, which AddRemove
+                    // writes it under.
+                    bool isRemove;
+                    lock (lockObject)
+                        isRemove = RemoveList.Contains(item.Key);
+                    if (isRemove)
                     {
-                        item.Value.m_SocketManager.Send("disconnect");
+                        item.Value.m_SocketManager?.Send("disconnect");
                         continue;
                     }
 
@@ -113,7 +117,7 @@ public class MainFrame : Singleton<MainFrame>
                     // failed.
                     if (item.Value.m_SocketManager.isOpen && !item.Value.m_SocketManager.socket.IsConnected)
                     {
-                        RemoveList.Add(item.Key);
+                        AddRemove(item.Key);
 
                         isErrorSocket = true;
                     }

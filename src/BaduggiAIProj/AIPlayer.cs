@@ -106,9 +106,9 @@ namespace BaduggiAIProj
                     if (m_SocketManager.player.m_UserObject == null) return;
                     if (!(m_SocketManager.player.m_UserObject.mem_str_user_id == firstStringID)) return;
 
-                    // This assumes ntStartPlay already created the entry for m_roomUUID. If it did
-                    // not, the indexer throws KeyNotFoundException.
-                    m_Logs[m_SocketManager.player.m_roomUUID].m_BettingUser.Add($"START_{firstStringID}");
+                    // The entry exists only when a bot sat first at ntStartPlay; a room whose first
+                    // seat is a real user has none, and its bets are not logged.
+                    if (m_Logs.ContainsKey(m_SocketManager.player.m_roomUUID)) m_Logs[m_SocketManager.player.m_roomUUID].m_BettingUser.Add($"START_{firstStringID}");
 
                     Singleton<LogManager>.Instance.Output("LOG START", true);
                     foreach (var pair in m_Logs)
@@ -125,9 +125,8 @@ namespace BaduggiAIProj
                     if (m_SocketManager.player.m_UserObject == null) return;
                     if (!(m_SocketManager.player.m_UserObject.mem_str_user_id == str_next_bet_user_id)) return;
 
-                    // The same precondition as the start-betting log applies here: the room key
-                    // must already exist in m_Logs.
-                    m_Logs[m_SocketManager.player.m_roomUUID].m_BettingUser.Add($"PLAYING_{str_next_bet_user_id}");
+                    // As at the start of betting, a room with no log entry is not logged.
+                    if (m_Logs.ContainsKey(m_SocketManager.player.m_roomUUID)) m_Logs[m_SocketManager.player.m_roomUUID].m_BettingUser.Add($"PLAYING_{str_next_bet_user_id}");
 
                     Singleton<LogManager>.Instance.Output("LOG START", true);
                     foreach (var pair in m_Logs)
@@ -320,9 +319,8 @@ namespace BaduggiAIProj
                         user.Value.m_SceneState = SceneState.Lobby;
                         int amount = user.Value.GetMinimumAmount();
                         // GetMinimumAmount returns -1 when money is too low for even the lowest
-                        // channel. The lowest real stake is 10, so the request is sent only for
-                        // stakes above it.
-                        if (amount > 10)
+                        // channel, and then no request is sent.
+                        if (amount != -1)
                         {
                             user.Value.m_SocketManager.Send("requestJoinRoom",
                             new KeyValuePair<string, string>("str_account_id", user.Value.m_ID),
@@ -529,9 +527,8 @@ namespace BaduggiAIProj
         {
             string mem_nickname = string.Empty;
             e.data.GetField(ref mem_nickname, "mem_nickname");
-            // This uses the indexer, not ContainsKey. A nickname that is not a local bot throws
-            // here, unlike in Make_Room.
-            if (e.data.HasField("mem_nickname"))
+            // A joiner that is not a local bot, such as a real user, only updates the room.
+            if (e.data.HasField("mem_nickname") && PlayerControll.m_SocketList.ContainsKey(mem_nickname))
             {
                 AIPlayer user = PlayerControll.m_SocketList[mem_nickname];
                 e.data.GetField(ref user.m_roomUUID, "str_uuid");
@@ -567,9 +564,9 @@ namespace BaduggiAIProj
             ChangeData(e, currentUser);
 
             // 카드 변경 보내라는 사인받음 
-            if (string.IsNullOrEmpty(nextUser)) return;
-            // nextUser must be a local bot, or the indexer throws. An empty nextUser means no one
-            // is asked to change cards.
+            // An empty nextUser means no one is asked to change cards; a real user is left to
+            // change its own.
+            if (string.IsNullOrEmpty(nextUser) || !PlayerControll.m_SocketList.ContainsKey(nextUser)) return;
             if (PlayerControll.m_SocketList[nextUser].m_RoomFrame.m_RoomState != RoomState.ChangeCard) PlayerControll.m_SocketList[nextUser].m_RoomFrame.m_RoomState = RoomState.ChangeCard;
         }
         private void ChangeData(SocketIO.SocketIOEvent e, string currentUser)

@@ -62,12 +62,12 @@ namespace BaduggiAIProj
         }
 
         /// <summary>
-        /// If the delayed send never happened, the finalizer still sends the swap, guarded by the
-        /// same null, room and already-sent checks.
+        /// If the delayed send never ran, the finalizer still sends the swap, guarded by the same
+        /// null, room and already-sent checks. Once it ran, the finalizer sends nothing.
         /// </summary>
         ~CEventChangeCard()
         {
-            if (!m_isSend)
+            if (!m_isSend && m_isDone)
                 ChangeCardList();
             m_isDone = false;
 
@@ -142,9 +142,8 @@ namespace BaduggiAIProj
 
             var result = CheckCardPack(ref cards);
 
-            // Cards clashing in both suit and number are dropped first, and only when every card
-            // clashes with some other card.
-            if(result.Where(x => x.Value == (int)CheckEnm.NotSame).Count() == 0)
+            // Cards clashing in both suit and number are dropped first.
+            if(result.Where(x => x.Value == (int)CheckEnm.DoubleSame).Count() > 0)
             {
                 foreach (var card in result.Where(x => x.Value == (int)CheckEnm.DoubleSame))
                     cards.Remove(card.Key);

@@ -1,5 +1,6 @@
 using BaduggiAIProj.Controller;
 using SocketIO;
+using System;
 using System.Collections.Generic;
 
 
@@ -66,7 +67,7 @@ namespace BaduggiAIProj
             if(m_aiPlayer.m_UserObject.mem_n_money > 50000)
             {
                 // The deposit leaves 40000 in the wallet, so 90000 deposits 50000.
-                SendCoffersDeposit((int)m_aiPlayer.m_UserObject.mem_n_money - 40000);
+                SendCoffersDeposit(m_aiPlayer.m_UserObject.mem_n_money - 40000);
             }
             // The handler is removed after the first response, so a later connect needs Init
             // again.
@@ -76,8 +77,11 @@ namespace BaduggiAIProj
 
         public void SendCoffersDeposit(long _nAmount)
         {
-            // A new handler is registered on every call and none is removed here.
-            m_aiPlayer.m_SocketManager.Recv("responseCoffersDeposit", e => {
+            // Each call's handler takes the one reply to its own request and then removes itself.
+            SocketManager socketManager = m_aiPlayer.m_SocketManager;
+            Action<SocketIOEvent> recv = null;
+            socketManager.Recv("responseCoffersDeposit", recv = e => {
+                socketManager.ClearEvent("responseCoffersDeposit", recv);
                 Debug.Log("SAFE LOF : " + e.data.Print());
                 string strTemp = string.Empty;
                 string strTempCoffers = string.Empty;
@@ -96,7 +100,10 @@ namespace BaduggiAIProj
 
         public void SendCoffersWithDraw(long _nAmount)
         {
-            m_aiPlayer.m_SocketManager.Recv("responseCoffersWithDraw", e => {
+            SocketManager socketManager = m_aiPlayer.m_SocketManager;
+            Action<SocketIOEvent> recv = null;
+            socketManager.Recv("responseCoffersWithDraw", recv = e => {
+                socketManager.ClearEvent("responseCoffersWithDraw", recv);
                 string strTemp = string.Empty;
                 string strTempCoffers = string.Empty;
                 e.data.GetField(ref strTemp, "mem_money");

@@ -39,11 +39,13 @@ namespace BaduggiAIProj
             // The Init value of 4 seconds overrides the 5 set in the constructor.
             if ((DateTime.Now - m_StartTime).TotalSeconds > reGameTime)
             {
-                m_Room.m_RoomData.m_State = eRoomState.WAIT;
+                if (m_Room != null) m_Room.m_RoomData.m_State = eRoomState.WAIT;
                 m_aiPlayer.m_SocketManager.Send("requestReGame",
                     new KeyValuePair<string, string>("mem_str_room_uuid", room_uuid),
                     new KeyValuePair<string, string>("str_user_id",m_aiPlayer.m_UserObject.mem_str_user_id)
                     );
+                // Marked as sent, so SendData does not ask for the re-game a second time.
+                m_isSend2 = true;
                 if (PlayerControll.g_AllStop)
                 {
                     SendGameout();

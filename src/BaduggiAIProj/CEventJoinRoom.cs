@@ -96,9 +96,11 @@ namespace BaduggiAIProj
             if (roomMoney == -1) return true;
             if ((DateTime.Now - SendTime).TotalSeconds > rejoinTimer)
             {
-                // Ends only when both the wait has passed and a reply was received. Without a
-                // reply the event keeps running.
-                if(isRecvOK) m_isDone = false;
+                // Ends once the wait has passed, replied or not, so the lobby tries again; the
+                // listeners go with it.
+                this.m_aiPlayer.m_SocketManager.RemoveEvent("ntJoinRoom", Recv);
+                this.m_aiPlayer.m_SocketManager.RemoveEvent("responseError", Recv);
+                m_isDone = false;
             }
             return m_isDone;
         }

@@ -91,6 +91,8 @@ namespace BaduggiAIProj
             }
             else if((DateTime.Now - m_StartTime).TotalSeconds > 60)
             {
+                m_aiPlayer.m_SocketManager.RemoveEvent("ntJoinRoom", Recv);
+                m_aiPlayer.m_SocketManager.RemoveEvent("responseError", Recv);
                 m_isDone = false;
             }
             Send();

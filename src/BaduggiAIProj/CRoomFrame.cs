@@ -215,7 +215,8 @@ namespace BaduggiAIProj
                         isOutTimeReset = false;
                     }
 
-                    if ((DateTime.Now - m_CheckTime).TotalSeconds > outTime)
+                    // As in SingleRoom, isSend lets only one game-out go.
+                    if (isSend == false && (DateTime.Now - m_CheckTime).TotalSeconds > outTime)
                     {
                         isSend = true;
                         m_Target.m_SocketManager.Send("requestGameOut",

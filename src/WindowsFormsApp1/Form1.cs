@@ -125,8 +125,8 @@ namespace WindowsFormsApp1
 			{
 				// Channels are walked in the order InitBot added them, and each start may not fall
 				// below the previous start plus count. Example: Bot10 start 1, count 10 gives 11,
-				// so Bot100 needs a start of at least 11. A start of 0 skips the check but still
-				// sets the next limit to its count.
+				// so Bot100 needs a start of at least 11. A start of 0 skips the check, and the limit
+				// never falls, so an empty row keeps the one before it.
 				if (each.Value[0] != 0 && prevBotUserNo != 0 && each.Value[0] < prevBotUserNo)
 				{
 					string message = $"시작값이 잘못되었습니다.\n Start Number는 이전 Start Numer+Count 를 모두 더한 값보다 커야 합니다.\n'Bot{each.Key}'의 이전값을 확인해주세요";
@@ -135,7 +135,7 @@ namespace WindowsFormsApp1
 					
 					return;
 				}
-				prevBotUserNo = each.Value[0] + each.Value[1];
+				prevBotUserNo = Math.Max(prevBotUserNo, each.Value[0] + each.Value[1]);
 			}
 			
 			// The launcher stays disabled while the running window is open.

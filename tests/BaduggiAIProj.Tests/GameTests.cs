@@ -1,4 +1,5 @@
 using BaduggiAIProj.Controller;
+using BaduggiAIProj.RecvData;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -41,6 +42,99 @@ namespace BaduggiAIProj.Tests
             StandIn.WaitUntil(() => bot.m_LobbyFrame?.m_aiEvent is CEventJoinRoom join && join.isRecvOK, 30, "no FAIL_JOIN_ROOM");
             StandIn.Config(0, 100, 0, 0);
             StandIn.WaitUntil(() => RoomControll.Instance.FindRoom(bot.m_roomUUID)?.m_RoomData.m_RoomMasterName == bot.m_ID, 30, "no room made");
+
+            // A join whose reply never comes ends after the rejoin wait all the same.
+            AIPlayer lost = new AIPlayer("btest022", "123456", 1, 30, 100);
+            lost.Start();
+            lost.m_UserObject = new userObject { mem_n_money = bot.m_UserObject.mem_n_money };
+            CEventJoinRoom join = new CEventJoinRoom();
+            join.Init(lost);
+            StandIn.WaitUntil(() => !join.Frame(), 10, "the join waited for its reply for ever");
+            StandIn.StopBots();
+        }
+
+        private static RoomControll.RoomDataGroup AddRoom(string uuid, eRoomState state, AIPlayer bot)
+        {
+            RoomControll.RoomDataGroup room = new RoomControll.RoomDataGroup
+            {
+                m_RoomData = new RoomData { m_UUID = uuid, m_State = state, m_RoomPlayerDataList = new List<RoomPlayerData>
+                    { new RoomPlayerData { str_user_id = bot.m_ID, n_id = bot.m_UserObject.mem_n_id, n_state = UserState.WAIT } } },
+                m_Arry_UserList = new List<array_users>(),
+            };
+            RoomControll.RoomDataList.Add(room);
+            bot.m_roomUUID = uuid;
+            return room;
+        }
+
+        private static void RemoveRoom(string uuid, AIPlayer bot)
+        {
+            RoomControll.RoomDataList.RemoveAll(room => room.m_RoomData.m_UUID == uuid);
+            bot.m_roomUUID = string.Empty;
+        }
+
+        [Fact]
+        public void BotSittingOutAGameLeavesOnce()
+        {
+            StandIn.Config(0, 0, 0, 0, 1);
+            StandIn.StartBots(new Dictionary<int, int[]> { [10] = new[] { 71, 1 } });
+            AIPlayer bot = PlayerControll.m_SocketList["btest071"];
+            AddRoom("play-room", eRoomState.GAME_PLAY, bot);
+            bot.m_SceneState = SceneState.Room;
+            StandIn.WaitUntil(() => StandIn.Logged("<- btest071 requestGameOut"), 10, "the bot did not leave");
+            Thread.Sleep(1000);
+            Assert.Equal(1, StandIn.Count("<- btest071 requestGameOut"));
+            RemoveRoom("play-room", bot);
+            StandIn.StopBots();
+        }
+
+        [Fact]
+        public void GameEndAsksForTheNextGameOnce()
+        {
+            StandIn.Config(0, 0, 0, 0);
+            StandIn.StartBots(new Dictionary<int, int[]> { [10] = new[] { 81, 1 } });
+            AIPlayer bot = PlayerControll.m_SocketList["btest081"];
+            AddRoom("end-room", eRoomState.GAME_PLAY, bot);
+            // A room with bots alone is left after the re-game request.
+            CEventGameEnd ended = new CEventGameEnd("end-room", bot.m_ID);
+            ended.Init(bot);
+            StandIn.WaitUntil(() => !ended.Frame(), 10, "the game end did not finish");
+            StandIn.WaitUntil(() => StandIn.Logged("requestGameOut {\"str_user_id\":\"btest081\",\"str_room_uuid\":\"end-room\"}"), 10, "the bot did not leave");
+            Assert.Equal(1, StandIn.Count("requestReGame {\"mem_str_room_uuid\":\"end-room\""));
+            RemoveRoom("end-room", bot);
+
+            // A room already dropped is asked for again all the same.
+            CEventGameEnd gone = new CEventGameEnd("end-room", bot.m_ID);
+            gone.Init(bot);
+            StandIn.WaitUntil(() => !gone.Frame(), 10, "the game end did not finish");
+            StandIn.WaitUntil(() => StandIn.Count("requestReGame {\"mem_str_room_uuid\":\"end-room\"") == 2, 10, "no re-game asked");
+            StandIn.StopBots();
+        }
+
+        [Fact]
+        public void RealUserInABotsRoomIsPassedOver()
+        {
+            StandIn.Config(0, 0, 0, 0);
+            StandIn.StartBots(new Dictionary<int, int[]> { [10] = new[] { 91, 1 } });
+            AIPlayer bot = PlayerControll.m_SocketList["btest091"];
+            int id = bot.m_UserObject.mem_n_id;
+            var botSeat = new { str_user_id = bot.m_ID, n_id = id, n_state = 0, n_index = 0, n_ai_grade = 1, array_holding_cards = new[] { "S_5", "D_6", "H_7", "C_8" } };
+            var realSeat = new { str_user_id = "real01", n_id = 99999, n_state = 0, n_index = 1, n_ai_grade = 1, array_holding_cards = new[] { "S_1", "D_2", "H_3", "C_4" } };
+            bot.RecvPacket(StandIn.Event("ntJoinRoom", new { mem_nickname = "real01", str_uuid = "real-room", n_state = 0, str_masterName = bot.m_ID, real_user = true, array_users = new[] { botSeat, realSeat } }));
+            RoomControll.RoomDataGroup room = RoomControll.Instance.FindRoom("real-room");
+            Assert.Equal(2, room.m_RoomData.m_RoomPlayerDataList.Count);
+
+            // The real user sits first at the start, so no bot logs the room; the bot bets all the same.
+            bot.RecvPacket(StandIn.Event("ntStartPlay", new { mem_str_uuid = "real-room", array_users = new[] { realSeat, botSeat } }));
+            bot.RecvPacket(StandIn.Event("ntStartBetting", new { str_start_bet_user_id = bot.m_ID }));
+            StandIn.WaitUntil(() => StandIn.Logged("<- btest091 requestBetting"), 10, "the bot did not bet");
+
+            // The real user's turn to change cards is left to it.
+            bot.RecvPacket(StandIn.Event("ntChangeCard", new { currentUser = bot.m_ID, nextUser = "real01", n_id = id, array_change_cards = new string[0], array_new_Card = new string[0] }));
+
+            // A real user dealt after the bot keeps its hand in the room.
+            bot.RecvPacket(StandIn.Event("ntStartPlay", new { mem_str_uuid = "real-room", array_users = new[] { botSeat, realSeat } }));
+            Assert.Equal(new[] { bot.m_ID, "real01" }, room.m_Arry_UserList.Select(hand => hand.m_target_str_id));
+            RemoveRoom("real-room", bot);
             StandIn.StopBots();
         }
 

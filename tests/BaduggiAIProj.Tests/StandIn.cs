@@ -6,7 +6,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
+using SocketIO;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -43,8 +45,24 @@ namespace BaduggiAIProj.Tests
         /// </summary>
         public static bool Logged(string text)
         {
+            return Count(text) > 0;
+        }
+
+        /// <summary>
+        /// How many times the stand-in's log holds the text.
+        /// </summary>
+        public static int Count(string text)
+        {
             using (var log = new FileStream("server.log", FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
-                return new StreamReader(log).ReadToEnd().Contains(text);
+                return Regex.Matches(new StreamReader(log).ReadToEnd(), Regex.Escape(text)).Count;
+        }
+
+        /// <summary>
+        /// A server event as a bot's connection hands it on, for what the stand-in never sends.
+        /// </summary>
+        public static SocketIOEvent Event(string name, object data)
+        {
+            return new SocketIOEvent(name, new JSONObject(JObject.FromObject(data)));
         }
 
         public static void WaitUntil(Func<bool> condition, int seconds, string message)
@@ -59,9 +77,10 @@ namespace BaduggiAIProj.Tests
 
         /// <summary>
         /// The shipped AiCondition.json with short waits for the bots and the given checks for the
-        /// lobby's branches. Running bots read the file every tick, so it is replaced whole.
+        /// lobby's branches, and a seated bot out of the game leaves after gameWait seconds. Running
+        /// bots read the file every tick, so it is replaced whole.
         /// </summary>
-        public static void Config(int join, int make, int coffers, int reward)
+        public static void Config(int join, int make, int coffers, int reward, int gameWait = 60)
         {
             JObject config = JObject.Parse(File.ReadAllText(Path.Combine(m_Root, "src/Resources/AiCondition.json")));
             config["Join Room"]["Random"]["Condition Number"] = join;
@@ -73,7 +92,7 @@ namespace BaduggiAIProj.Tests
             config["Betting"]["Betting Random Time"] = JObject.Parse("{\"Min\": 0.3, \"Max\": 0.8}");
             config["Betting"]["Card Change Random Time"] = JObject.Parse("{\"Min\": 0.3, \"Max\": 0.8}");
             config["Betting"]["Room Wait Time"] = JObject.Parse("{\"Min\": 3, \"Max\": 4}");
-            config["Betting"]["Game Wait Time"] = JObject.Parse("{\"Min\": 60, \"Max\": 61}");
+            config["Betting"]["Game Wait Time"] = new JObject { ["Min"] = gameWait, ["Max"] = gameWait + 1 };
             File.WriteAllText("Resources/AiCondition.json.new", config.ToString());
             File.Replace("Resources/AiCondition.json.new", "Resources/AiCondition.json", null);
         }

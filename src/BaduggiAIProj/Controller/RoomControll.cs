@@ -160,7 +160,7 @@ namespace BaduggiAIProj.Controller
                     beforeRoom.m_RoomData.m_RoomPlayerDataList.Add(data);
 
                     // 여기서 자동 정렬을 해준다...
-                    beforeRoom.m_RoomData.m_RoomPlayerDataList.Sort(delegate (RoomPlayerData a, RoomPlayerData b) { return a.n_index > b.n_index ? 1 : -1; });
+                    beforeRoom.m_RoomData.m_RoomPlayerDataList.Sort(delegate (RoomPlayerData a, RoomPlayerData b) { return a.n_index.CompareTo(b.n_index); });
 
 
                     int n_state = 0;
@@ -201,15 +201,16 @@ namespace BaduggiAIProj.Controller
                 user.GetField(ref id, "n_id");
                 user.GetField(ref userID, "str_user_id");
 
-                // Every dealt user must be a bot in the table by str_user_id, or this throws.
-                user.GetField(ref PlayerControll.m_SocketList[userID].m_AiLevel, "n_ai_grade");
+                // Only a bot of the table takes the level; a real user's hand is kept all the same.
+                bool isBot = PlayerControll.m_SocketList.ContainsKey(userID);
+                if (isBot) user.GetField(ref PlayerControll.m_SocketList[userID].m_AiLevel, "n_ai_grade");
 
                 // The stored level is the sent grade minus one. For example, grade 3 becomes 2.
-                PlayerControll.m_SocketList[userID].m_AiLevel--;
+                if (isBot) PlayerControll.m_SocketList[userID].m_AiLevel--;
 
                 array_users tmp = new array_users();
                 tmp.m_target_str_id = userID;
-                tmp.m_target_str_nickname = PlayerControll.m_SocketList[userID].m_UserObject.mem_str_nickname;
+                if (isBot) tmp.m_target_str_nickname = PlayerControll.m_SocketList[userID].m_UserObject.mem_str_nickname;
                 tmp.m_CardList = new List<string>();
 
                 for (int i=0; i<user.GetField("array_holding_cards").Count; i++)

@@ -66,8 +66,7 @@ namespace BaduggiAIProj.RecvData
             return patterns.Count;
         }
         /// <summary>
-        /// True when the total number of number matches over all requested numbers equals how many
-        /// numbers were requested.
+        /// True when every requested number is held by some card.
         /// </summary>
         public bool checkMadeGrade(string[] array_check_nums) 
         {
@@ -80,11 +79,11 @@ namespace BaduggiAIProj.RecvData
                     string[] tmp = card.Split('_');
                     if (check_num != tmp[1])
                         continue;
+                    // A requested number counts once, however many cards hold it.
                     count++;
+                    break;
                 }
             }
-            // A card matching a requested number adds one for each time that number appears in the
-            // array.
             return array_check_nums.Length == count ? true : false;
         }
 
