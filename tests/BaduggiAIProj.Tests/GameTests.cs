@@ -53,17 +53,15 @@ namespace BaduggiAIProj.Tests
             StandIn.StopBots();
         }
 
-        private static RoomControll.RoomDataGroup AddRoom(string uuid, eRoomState state, AIPlayer bot)
+        private static void AddRoom(string uuid, eRoomState state, AIPlayer bot)
         {
-            RoomControll.RoomDataGroup room = new RoomControll.RoomDataGroup
+            RoomControll.RoomDataList.Add(new RoomControll.RoomDataGroup
             {
                 m_RoomData = new RoomData { m_UUID = uuid, m_State = state, m_RoomPlayerDataList = new List<RoomPlayerData>
                     { new RoomPlayerData { str_user_id = bot.m_ID, n_id = bot.m_UserObject.mem_n_id, n_state = UserState.WAIT } } },
                 m_Arry_UserList = new List<array_users>(),
-            };
-            RoomControll.RoomDataList.Add(room);
+            });
             bot.m_roomUUID = uuid;
-            return room;
         }
 
         private static void RemoveRoom(string uuid, AIPlayer bot)
