@@ -1,5 +1,4 @@
 using BaduggiAIProj.Controller;
-using BaduggiAIProj.RecvData;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -53,35 +52,18 @@ namespace BaduggiAIProj.Tests
             StandIn.StopBots();
         }
 
-        private static void AddRoom(string uuid, eRoomState state, AIPlayer bot)
-        {
-            RoomControll.RoomDataList.Add(new RoomControll.RoomDataGroup
-            {
-                m_RoomData = new RoomData { m_UUID = uuid, m_State = state, m_RoomPlayerDataList = new List<RoomPlayerData>
-                    { new RoomPlayerData { str_user_id = bot.m_ID, n_id = bot.m_UserObject.mem_n_id, n_state = UserState.WAIT } } },
-                m_Arry_UserList = new List<array_users>(),
-            });
-            bot.m_roomUUID = uuid;
-        }
-
-        private static void RemoveRoom(string uuid, AIPlayer bot)
-        {
-            RoomControll.RoomDataList.RemoveAll(room => room.m_RoomData.m_UUID == uuid);
-            bot.m_roomUUID = string.Empty;
-        }
-
         [Fact]
         public void BotSittingOutAGameLeavesOnce()
         {
             StandIn.Config(0, 0, 0, 0, 1);
             StandIn.StartBots(new Dictionary<int, int[]> { [10] = new[] { 71, 1 } });
             AIPlayer bot = PlayerControll.m_SocketList["btest071"];
-            AddRoom("play-room", eRoomState.GAME_PLAY, bot);
+            StandIn.AddRoom("play-room", eRoomState.GAME_PLAY, bot);
             bot.m_SceneState = SceneState.Room;
             StandIn.WaitUntil(() => StandIn.Logged("<- btest071 requestGameOut"), 10, "the bot did not leave");
             Thread.Sleep(1000);
             Assert.Equal(1, StandIn.Count("<- btest071 requestGameOut"));
-            RemoveRoom("play-room", bot);
+            StandIn.RemoveRoom("play-room", bot);
             StandIn.StopBots();
         }
 
@@ -91,14 +73,14 @@ namespace BaduggiAIProj.Tests
             StandIn.Config(0, 0, 0, 0);
             StandIn.StartBots(new Dictionary<int, int[]> { [10] = new[] { 81, 1 } });
             AIPlayer bot = PlayerControll.m_SocketList["btest081"];
-            AddRoom("end-room", eRoomState.GAME_PLAY, bot);
+            StandIn.AddRoom("end-room", eRoomState.GAME_PLAY, bot);
             // A room with bots alone is left after the re-game request.
             CEventGameEnd ended = new CEventGameEnd("end-room", bot.m_ID);
             ended.Init(bot);
             StandIn.WaitUntil(() => !ended.Frame(), 10, "the game end did not finish");
             StandIn.WaitUntil(() => StandIn.Logged("requestGameOut {\"str_user_id\":\"btest081\",\"str_room_uuid\":\"end-room\"}"), 10, "the bot did not leave");
             Assert.Equal(1, StandIn.Count("requestReGame {\"mem_str_room_uuid\":\"end-room\""));
-            RemoveRoom("end-room", bot);
+            StandIn.RemoveRoom("end-room", bot);
 
             // A room already dropped is asked for again all the same.
             CEventGameEnd gone = new CEventGameEnd("end-room", bot.m_ID);
@@ -132,7 +114,7 @@ namespace BaduggiAIProj.Tests
             // A real user dealt after the bot keeps its hand in the room.
             bot.RecvPacket(StandIn.Event("ntStartPlay", new { mem_str_uuid = "real-room", array_users = new[] { botSeat, realSeat } }));
             Assert.Equal(new[] { bot.m_ID, "real01" }, room.m_Arry_UserList.Select(hand => hand.m_target_str_id));
-            RemoveRoom("real-room", bot);
+            StandIn.RemoveRoom("real-room", bot);
             StandIn.StopBots();
         }
 

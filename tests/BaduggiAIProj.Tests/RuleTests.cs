@@ -55,12 +55,8 @@ namespace BaduggiAIProj.Tests
             AIPlayer bot = PlayerControll.m_SocketList["btest045"];
             // Four suits make a made hand, which is kept whole, the pair of 1s too.
             array_users hand = Hand(bot.m_ID, "S_1", "D_1", "H_3", "C_4");
-            RoomControll.RoomDataList.Add(new RoomControll.RoomDataGroup
-            {
-                m_RoomData = new RoomData { m_UUID = "change-room", m_RoomPlayerDataList = new List<RoomPlayerData> { new RoomPlayerData { str_user_id = bot.m_ID } } },
-                m_Arry_UserList = new List<array_users> { hand },
-            });
-            bot.m_roomUUID = "change-room";
+            StandIn.AddRoom("change-room", eRoomState.WAIT, bot);
+            RoomControll.Instance.FindRoom("change-room").m_Arry_UserList.Add(hand);
             new CEventChangeCard(hand).Init(bot);
             StandIn.WaitUntil(() => StandIn.Logged("requestChangeCards {\"str_user_id\":\"btest045\",\"array_change_cards\":[]}"), 10, "a made hand was not kept");
 
@@ -83,8 +79,7 @@ namespace BaduggiAIProj.Tests
             typeof(CEventChangeCard).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lost, null);
             Thread.Sleep(500);
             Assert.False(StandIn.Logged("requestChangeCards {\"str_user_id\":\"btest045\",\"array_change_cards\":[\"S_7\"]}"));
-            RoomControll.RoomDataList.RemoveAll(room => room.m_RoomData.m_UUID == "change-room");
-            bot.m_roomUUID = string.Empty;
+            StandIn.RemoveRoom("change-room", bot);
             StandIn.StopBots();
         }
 

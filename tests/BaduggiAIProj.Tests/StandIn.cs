@@ -1,5 +1,6 @@
 using BaduggiAIProj;
 using BaduggiAIProj.Controller;
+using BaduggiAIProj.RecvData;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -117,6 +118,26 @@ namespace BaduggiAIProj.Tests
             Config(100, 0, 0, 0);
             PlayerControll.g_AllStop = true;
             WaitUntil(() => PlayerControll.m_SocketList.Count == 0 && Singleton<MainFrame>.Instance.RemoveList.Count == 0, 90, "the bots did not stop");
+        }
+
+        /// <summary>
+        /// Tracks a room that seats the bot alone, as the client keeps it, and puts the bot there.
+        /// </summary>
+        public static void AddRoom(string uuid, eRoomState state, AIPlayer bot)
+        {
+            RoomControll.RoomDataList.Add(new RoomControll.RoomDataGroup
+            {
+                m_RoomData = new RoomData { m_UUID = uuid, m_State = state, m_RoomPlayerDataList = new List<RoomPlayerData>
+                    { new RoomPlayerData { str_user_id = bot.m_ID, n_id = bot.m_UserObject.mem_n_id, n_state = UserState.WAIT } } },
+                m_Arry_UserList = new List<array_users>(),
+            });
+            bot.m_roomUUID = uuid;
+        }
+
+        public static void RemoveRoom(string uuid, AIPlayer bot)
+        {
+            RoomControll.RoomDataList.RemoveAll(room => room.m_RoomData.m_UUID == uuid);
+            bot.m_roomUUID = string.Empty;
         }
     }
 }
