@@ -95,8 +95,9 @@ namespace BaduggiAIProj
 
             requestChangeCards send;
             send = new requestChangeCards();
-            // The hand is fetched again at send time, not taken from the constructor argument.
-            m_CardList = RoomControll.Instance.GetArrayUser(m_aiPlayer.m_ID).Find(card => card.m_target_str_id == m_aiPlayer.m_ID);
+            // The hand is fetched again at send time, not taken from the constructor argument. No
+            // room seating the player gives no hand.
+            m_CardList = RoomControll.Instance.GetArrayUser(m_aiPlayer.m_ID)?.Find(card => card.m_target_str_id == m_aiPlayer.m_ID);
             if (m_CardList != null)
             {
                 List<string> c = new List<string>(m_CardList.m_CardList);

@@ -86,7 +86,8 @@ namespace BaduggiAIProj
 
             m_isSend2 = true;
 
-            m_aiPlayer.m_RoomFrame.roomState = RoomState.None;
+            // A bot stopped since has no room frame; the finalizer may still get here.
+            if (m_aiPlayer.m_RoomFrame != null) m_aiPlayer.m_RoomFrame.roomState = RoomState.None;
 
             m_aiPlayer.m_SocketManager.Send("requestReGame",
                 new KeyValuePair<string, string>("mem_str_room_uuid", room_uuid),

@@ -61,7 +61,7 @@ namespace BaduggiAIProj
                     aiEventClass = new CEventBettingPlaying(isMyTopCard());
                     break;
                 case RoomState.ChangeCard:
-                    aiEventClass = new CEventChangeCard(RoomControll.Instance.GetArrayUser(m_Target.m_ID).Find(card => card.m_target_str_id == m_Target.m_ID));
+                    aiEventClass = new CEventChangeCard(RoomControll.Instance.GetArrayUser(m_Target.m_ID)?.Find(card => card.m_target_str_id == m_Target.m_ID));
                     break;
             }
         }

@@ -1,6 +1,7 @@
 using BaduggiAIProj.Controller;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -87,6 +88,16 @@ namespace BaduggiAIProj.Tests
             gone.Init(bot);
             StandIn.WaitUntil(() => !gone.Frame(), 10, "the game end did not finish");
             StandIn.WaitUntil(() => StandIn.Count("requestReGame {\"mem_str_room_uuid\":\"end-room\"") == 2, 10, "no re-game asked");
+
+            // A bot stopped during the wait: the event's finalizer does not throw, and leaves.
+            StandIn.AddRoom("stop-room", eRoomState.GAME_PLAY, bot);
+            CEventGameEnd stopped = new CEventGameEnd("stop-room", bot.m_ID);
+            stopped.Init(bot);
+            bot.StopAi();
+            typeof(CEventGameEnd).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(stopped, null);
+            StandIn.WaitUntil(() => StandIn.Logged("requestGameOut {\"str_user_id\":\"btest081\",\"str_room_uuid\":\"stop-room\"}"), 10, "the stopped bot did not leave");
+            StandIn.RemoveRoom("stop-room", bot);
+            bot.Init_Ai();
             StandIn.StopBots();
         }
 

@@ -80,6 +80,13 @@ namespace BaduggiAIProj.Tests
             Thread.Sleep(500);
             Assert.False(StandIn.Logged("requestChangeCards {\"str_user_id\":\"btest045\",\"array_change_cards\":[\"S_7\"]}"));
             StandIn.RemoveRoom("change-room", bot);
+
+            // A swap for a room that no longer seats the bot gives back nothing, and still ends.
+            bot.m_roomUUID = "change-room";
+            CEventChangeCard gone = new CEventChangeCard(hand);
+            gone.Init(bot);
+            StandIn.WaitUntil(() => !gone.Frame(), 10, "the swap did not end");
+            bot.m_roomUUID = string.Empty;
             StandIn.StopBots();
         }
 
