@@ -1,8 +1,8 @@
 namespace BaduggiAIProj.RecvData
 {
-    using global::System.Collections.Generic;
+    using System.Collections.Generic;
     using BaduggiAIProj;
-    [global::System.Serializable]
+    [System.Serializable]
     public class array_users
     {
         public string m_target_str_id;
@@ -76,15 +76,15 @@ namespace BaduggiAIProj.RecvData
             {
                 foreach (string card in m_CardList)
                 {
-                    string[] tmp = card.Split('_');
-                    if (check_num != tmp[1])
+                    string[] parts = card.Split('_');
+                    if (check_num != parts[1])
                         continue;
                     // A requested number counts once, however many cards hold it.
                     count++;
                     break;
                 }
             }
-            return array_check_nums.Length == count ? true : false;
+            return array_check_nums.Length == count;
         }
 
         /// <summary>
@@ -92,8 +92,8 @@ namespace BaduggiAIProj.RecvData
         /// </summary>
         public grade checkMadeNum() 
         {
-            int count = getHighNumber();
-            switch (count)
+            int number = getHighNumber();
+            switch (number)
             {
                 case 5: return grade.MADE_5;
                 case 6: return grade.MADE_6;
@@ -117,8 +117,8 @@ namespace BaduggiAIProj.RecvData
         /// </summary>
         public grade checkBaseNum()
         {
-            int count = getHighNumber();
-            switch (count)
+            int number = getHighNumber();
+            switch (number)
             {
                 case 4: return grade.BASE_4;
                 case 5: return grade.BASE_5;
@@ -142,8 +142,8 @@ namespace BaduggiAIProj.RecvData
         /// </summary>
         public grade checkTwoBaseNum()
         {
-            int count = getHighNumber();
-            switch (count)
+            int number = getHighNumber();
+            switch (number)
             {
                 case 4: return grade.TWO_BASE_4;
                 case 5: return grade.TWO_BASE_5;
@@ -192,17 +192,17 @@ namespace BaduggiAIProj.RecvData
         /// </summary>
         public int getHighNumber()
         {
-            int count = 1; // A가 무조건 젤 약하다 치고
+            int high = 1; // A가 무조건 젤 약하다 치고
             foreach (string card in m_CardList)
             {
-                string[] tmp = card.Split('_');
-                int nmuber = int.Parse(tmp[1]);
-                if (nmuber <= count)
+                string[] parts = card.Split('_');
+                int number = int.Parse(parts[1]);
+                if (number <= high)
                     continue;
 
-                count = nmuber;
+                high = number;
             }
-            return count;
+            return high;
         }
     }
 }
