@@ -76,9 +76,7 @@ namespace BaduggiAIProj
                     TestLog log = new TestLog();
                     foreach (var obj in e.data.GetField("array_users").list)
                     {
-                        int temp = 0;
                         string strID = string.Empty;
-                        obj.GetField(ref temp, "n_id");
                         obj.GetField(ref strID, "str_user_id");
                         log.m_StringID.Add(strID);
                     }
@@ -196,7 +194,7 @@ namespace BaduggiAIProj
 
                 case "responseSocketLogin":
 
-                    LoginSucess(e);
+                    LoginSuccess(e);
                     break;
 
                 default:
@@ -205,7 +203,7 @@ namespace BaduggiAIProj
             }
         }
 
-        private void LoginSucess(SocketIO.SocketIOEvent e)
+        private void LoginSuccess(SocketIO.SocketIOEvent e)
         {
             Debug.Log("Socket : responseSocketLogin : " + e.data.Print());
             string id = string.Empty;
@@ -239,7 +237,7 @@ namespace BaduggiAIProj
             {
                 return;
             }
-            MessageBox.Show($"Error : {code.ToString()}\n User:{accountID}");
+            MessageBox.Show($"Error : {code}\n User:{accountID}");
 
         }
 
@@ -810,10 +808,10 @@ namespace BaduggiAIProj
         }
         public bool IsCoffers()
         {
-            bool deBool = CheckRandom("Coffers", "deposit") && CheckMoney("Coffers", "deposit");
+            bool isDeposit = CheckRandom("Coffers", "deposit") && CheckMoney("Coffers", "deposit");
 
-            bool withBool = CheckRandom("Coffers", "withdraw") && CheckMoney("Coffers", "withdraw");
-            return (m_LobbyFrame.m_LobbyState == LobbyState.None) && (deBool || withBool);
+            bool isWithdraw = CheckRandom("Coffers", "withdraw") && CheckMoney("Coffers", "withdraw");
+            return (m_LobbyFrame.m_LobbyState == LobbyState.None) && (isDeposit || isWithdraw);
         }
         public bool IsReward()
         {
@@ -837,15 +835,15 @@ namespace BaduggiAIProj
         }
         public bool CheckMoney(params string[] key)
         {
-            bool deBool;
+            bool isMet;
             JSONObject jSONObject = ServerConfig.m_AiDataFile;
             for (int i = 0; i < key.Length; i++) jSONObject = jSONObject.GetField(key[i]);
             // The config flag chooses the direction of the comparison: money >= Condition Money,
             // or money <= Condition Money.
-            if (jSONObject.GetField("Condition greater than or equal money").b) deBool = m_UserObject.mem_n_money >= (int)jSONObject.GetField("Condition Money").n;
-            else deBool = m_UserObject.mem_n_money <= (int)jSONObject.GetField("Condition Money").n;
+            if (jSONObject.GetField("Condition greater than or equal money").b) isMet = m_UserObject.mem_n_money >= (int)jSONObject.GetField("Condition Money").n;
+            else isMet = m_UserObject.mem_n_money <= (int)jSONObject.GetField("Condition Money").n;
 
-            return deBool;
+            return isMet;
         }
 
         public bool CheckRandom(params string[] key)
@@ -877,12 +875,12 @@ namespace BaduggiAIProj
 
             // num indexes this table before the clamp below, so a channel number outside 0 to 7
             // throws here.
-            int[] temp = { 30, 10000, 30000, 50000, 100000, 200000, 300000, 500000 };
+            int[] minimumMoney = { 30, 10000, 30000, 50000, 100000, 200000, 300000, 500000 };
             
-            if (moneys < temp[num])
+            if (moneys < minimumMoney[num])
             {
                 num = m_MinChannel;
-                if (moneys < temp[num]) return -1;
+                if (moneys < minimumMoney[num]) return -1;
             }
 
             int index = Math.Min(Math.Max(num, 0), Channel.Length - 1);
