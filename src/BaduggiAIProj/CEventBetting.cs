@@ -228,13 +228,13 @@ namespace BaduggiAIProj
 
             
             
-            int dIcount = 0;
+            int weightSum = 0;
             // If the weights add up to less than the roll, the bet falls through to DIE.
             betType = eBettingType.DIE;
             foreach (var pair in dicBetting)
             {
-                dIcount += pair.Value;
-                if (iProb <= dIcount)
+                weightSum += pair.Value;
+                if (iProb <= weightSum)
                 {
                     betType = pair.Key;
                     break;
@@ -317,13 +317,13 @@ namespace BaduggiAIProj
             if (!m_aiPlayer.isNotHalf && m_aiPlayer.m_UserObject.mem_n_money > 0)
                 dicBetting.Add(eBettingType.HALF, nHalf);
             dicBetting.Add(eBettingType.DIE, nDie);
-            int dIcount = 0;
+            int weightSum = 0;
 
             betType = eBettingType.DIE;
             foreach (var pair in dicBetting)
             {
-                dIcount += pair.Value;
-                if (iProb <= dIcount)
+                weightSum += pair.Value;
+                if (iProb <= weightSum)
                 {
                     betType = pair.Key;
                     break;
