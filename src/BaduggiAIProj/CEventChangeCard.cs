@@ -93,30 +93,29 @@ namespace BaduggiAIProj
 
             Debug.Log("ChangeCardList");
 
-            requestChangeCards send;
-            send = new requestChangeCards();
+            requestChangeCards send = new requestChangeCards();
             // The hand is fetched again at send time, not taken from the constructor argument. No
             // room seating the player gives no hand.
             m_CardList = RoomControll.Instance.GetArrayUser(m_aiPlayer.m_ID)?.Find(card => card.m_target_str_id == m_aiPlayer.m_ID);
             if (m_CardList != null)
             {
-                List<string> c = new List<string>(m_CardList.m_CardList);
-                List<string> l = new List<string>();
-                var check =  m_CardList.checkEqualPatternCardCount();
+                List<string> keptCards = new List<string>(m_CardList.m_CardList);
+                List<string> changeCards = new List<string>();
+                var patternCount = m_CardList.checkEqualPatternCardCount();
                 // A count of 4 from checkEqualPatternCardCount means no cards are discarded and an
                 // empty list is sent.
-                if(check != 4)
+                if(patternCount != 4)
                 {
-                    RemoveOverlap_ShapeToNumber(ref c);
+                    RemoveOverlap_ShapeToNumber(ref keptCards);
                     // Discards are the cards that RemoveOverlap_ShapeToNumber dropped from the
-                    // working copy c.
+                    // working copy keptCards.
                     foreach (var item in m_CardList.m_CardList)
                     {
-                        if (c.Contains(item) == false)
-                            l.Add(item);
+                        if (keptCards.Contains(item) == false)
+                            changeCards.Add(item);
                     }
                 }           
-                send.array_change_cards = l.ToArray();
+                send.array_change_cards = changeCards.ToArray();
             }
             else
             {
@@ -144,18 +143,18 @@ namespace BaduggiAIProj
             var result = CheckCardPack(ref cards);
 
             // Cards clashing in both suit and number are dropped first.
-            if(result.Where(x => x.Value == (int)CheckEnm.DoubleSame).Count() > 0)
+            if(result.Where(x => x.Value == CheckEnm.DoubleSame).Count() > 0)
             {
-                foreach (var card in result.Where(x => x.Value == (int)CheckEnm.DoubleSame))
+                foreach (var card in result.Where(x => x.Value == CheckEnm.DoubleSame))
                     cards.Remove(card.Key);
                 result = CheckCardPack(ref cards);
             }
 
-            foreach (var card in result.Where(x => x.Value == (int)CheckEnm.SingleSame))
+            foreach (var card in result.Where(x => x.Value == CheckEnm.SingleSame))
             {
 
                 // Among cards that share a suit, only the one with the lowest number survives.
-                var topCard = result.Where(x => x.Value == (int)CheckEnm.SingleSame && x.Key[0] == card.Key[0]).Aggregate((a, b) =>
+                var topCard = result.Where(x => x.Value == CheckEnm.SingleSame && x.Key[0] == card.Key[0]).Aggregate((a, b) =>
                 {
                     var valueA = int.Parse(a.Key.Substring(2));
                     var valueB = int.Parse(b.Key.Substring(2));
@@ -172,7 +171,7 @@ namespace BaduggiAIProj
 
             var beforeValue = new List<int>();
             // For each number still shared, the first card that carries it is removed.
-            foreach (var card in result.Where(x => x.Value == (int)CheckEnm.AreSame))
+            foreach (var card in result.Where(x => x.Value == CheckEnm.AreSame))
             {
                 var value = int.Parse(card.Key.Substring(2));
                 if (!beforeValue.Contains(value) && cards.Contains(card.Key))
@@ -190,38 +189,38 @@ namespace BaduggiAIProj
         /// Classifies each card by whether another card shares its suit, its number, or both. A
         /// repeated card string would make Add throw.
         /// </summary>
-        private Dictionary<string, int> CheckCardPack(ref List<string> cards)
+        private Dictionary<string, CheckEnm> CheckCardPack(ref List<string> cards)
         {
 
 
-            Dictionary<string,int> Result = new Dictionary<string,int>();
+            Dictionary<string, CheckEnm> results = new Dictionary<string, CheckEnm>();
                 
 
             foreach (var card in cards)
             {
             
-                int result = (int)CheckEnm.NotSame;
+                CheckEnm result = CheckEnm.NotSame;
                 
                 int value = int.Parse(card.Substring(2));
-                var Pattern = cards.FindAll(x => x != card && (x[0] == card[0]));
-                var Number = cards.FindAll(x => x != card && (value == int.Parse(x.Substring(2))));
-                if (Pattern != null && Pattern.Count > 0 && Number != null && Number.Count > 0)
+                var samePattern = cards.FindAll(x => x != card && (x[0] == card[0]));
+                var sameNumber = cards.FindAll(x => x != card && (value == int.Parse(x.Substring(2))));
+                if (samePattern != null && samePattern.Count > 0 && sameNumber != null && sameNumber.Count > 0)
                 {
-                    result = (int)CheckEnm.DoubleSame;
+                    result = CheckEnm.DoubleSame;
                 }
                 else
-                if (Pattern != null && Pattern.Count > 0)
+                if (samePattern != null && samePattern.Count > 0)
                 {
-                    result = (int)CheckEnm.SingleSame;
+                    result = CheckEnm.SingleSame;
                 }
-                else if (Number != null && Number.Count > 0)
+                else if (sameNumber != null && sameNumber.Count > 0)
                 {
-                    result = (int)CheckEnm.AreSame;
+                    result = CheckEnm.AreSame;
                 }
-                Result.Add(card, result);
+                results.Add(card, result);
             }
 
-            return Result;
+            return results;
         }
 
         public override bool Frame()
