@@ -44,15 +44,15 @@ namespace BaduggiAIProj
         {
             base.RecvPacket(e);
 
-            bool bIsConncetCoffer = false;
-            string strTemp = string.Empty;
-            string strTempCoffers = string.Empty;
-            e.data.GetField(ref strTemp, "mem_money");
-            e.data.GetField(ref strTempCoffers, "mem_coffers");
-            e.data.GetField(ref bIsConncetCoffer, "mem_conn_coffer");
+            bool bIsConnectCoffer = false;
+            string strMoney = string.Empty;
+            string strCoffers = string.Empty;
+            e.data.GetField(ref strMoney, "mem_money");
+            e.data.GetField(ref strCoffers, "mem_coffers");
+            e.data.GetField(ref bIsConnectCoffer, "mem_conn_coffer");
             // long.Parse throws if a field is missing, because the strings start out empty.
-            m_aiPlayer.m_UserObject.mem_n_money = long.Parse(strTemp);
-            m_aiPlayer.m_UserObject.mem_n_coffers = long.Parse(strTempCoffers);
+            m_aiPlayer.m_UserObject.mem_n_money = long.Parse(strMoney);
+            m_aiPlayer.m_UserObject.mem_n_coffers = long.Parse(strCoffers);
       
             if (m_aiPlayer.m_UserObject.mem_n_money <= 0 && m_aiPlayer.m_UserObject.mem_n_coffers > 0)
             {
@@ -83,12 +83,12 @@ namespace BaduggiAIProj
             socketManager.Recv("responseCoffersDeposit", recv = e => {
                 socketManager.ClearEvent("responseCoffersDeposit", recv);
                 Debug.Log("SAFE LOF : " + e.data.Print());
-                string strTemp = string.Empty;
-                string strTempCoffers = string.Empty;
-                e.data.GetField(ref strTemp, "mem_money");
-                e.data.GetField(ref strTempCoffers, "mem_coffers");
-                m_aiPlayer.m_UserObject.mem_n_money = long.Parse(strTemp);
-                m_aiPlayer.m_UserObject.mem_n_coffers = long.Parse(strTempCoffers);
+                string strMoney = string.Empty;
+                string strCoffers = string.Empty;
+                e.data.GetField(ref strMoney, "mem_money");
+                e.data.GetField(ref strCoffers, "mem_coffers");
+                m_aiPlayer.m_UserObject.mem_n_money = long.Parse(strMoney);
+                m_aiPlayer.m_UserObject.mem_n_coffers = long.Parse(strCoffers);
                 Debug.Log(string.Format("{0}ai가 금고에 {1:#,###}백만알을 입금 하였습니다.", m_aiPlayer.m_ID, _nAmount));
 
             });
@@ -104,12 +104,12 @@ namespace BaduggiAIProj
             Action<SocketIOEvent> recv = null;
             socketManager.Recv("responseCoffersWithDraw", recv = e => {
                 socketManager.ClearEvent("responseCoffersWithDraw", recv);
-                string strTemp = string.Empty;
-                string strTempCoffers = string.Empty;
-                e.data.GetField(ref strTemp, "mem_money");
-                e.data.GetField(ref strTempCoffers, "mem_coffers");
-                m_aiPlayer.m_UserObject.mem_n_money = long.Parse(strTemp);
-                m_aiPlayer.m_UserObject.mem_n_coffers = long.Parse(strTempCoffers);
+                string strMoney = string.Empty;
+                string strCoffers = string.Empty;
+                e.data.GetField(ref strMoney, "mem_money");
+                e.data.GetField(ref strCoffers, "mem_coffers");
+                m_aiPlayer.m_UserObject.mem_n_money = long.Parse(strMoney);
+                m_aiPlayer.m_UserObject.mem_n_coffers = long.Parse(strCoffers);
                 Debug.Log(string.Format("{0}ai가금고에 {1:#,###}백만알을 출금 하였습니다.",m_aiPlayer.m_ID,_nAmount));
             });
 
