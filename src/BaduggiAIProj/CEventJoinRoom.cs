@@ -62,7 +62,7 @@ namespace BaduggiAIProj
                 {
                     // An error with ret_code -6 for this player's own id is counted as a settled
                     // outcome, the same as a successful join.
-                    if (ret_code == -6)
+                    if (ret_code == (int)eRetCode.FAIL_JOIN_ROOM)
                     {
                         isRecvOK = true;
                     }

@@ -41,7 +41,7 @@ namespace BaduggiAIProj
                 e.data.GetField(ref _roomAccountName, "str_user_id");
                 if (_roomAccountName == m_aiPlayer.m_ID)
                 {
-                    if (ret_code == -6)
+                    if (ret_code == (int)eRetCode.FAIL_JOIN_ROOM)
                     {
                         // ret_code -6 for this player's id is treated as done, the same as in the
                         // join event.
@@ -77,8 +77,7 @@ namespace BaduggiAIProj
             // The upper bound is the name count; this assumes GetRandom excludes its upper bound
             // so that the index stays in range.
             int num = Singleton<cRandom>.Instance.GetRandom(0, room_info.GetField("Random Room Names").Count);
-            string out_data = room_info.GetField("Random Room Names")[num].str;
-            return out_data;
+            return room_info.GetField("Random Room Names")[num].str;
         }
 
         public override bool Frame()
@@ -112,15 +111,15 @@ namespace BaduggiAIProj
             {
                 // Entry money is 30 for stakes up to 10, otherwise 100 times the stake. For
                 // example, a stake of 50 gives 5000.
-                int num = minimumAmount <= 10 ? 30 : minimumAmount * 100;
-                string str = this.GetRandomRoomName();
+                int admissionMoney = minimumAmount <= 10 ? 30 : minimumAmount * 100;
+                string roomName = this.GetRandomRoomName();
 
                 isSend = true;
                 m_aiPlayer.m_SocketManager.Send("requestCreateRoom", new KeyValuePair<string, string>("str_account_id", m_aiPlayer.m_ID)
                                                                    , new KeyValuePair<string, string>("room_type", GlobalStaticData.RoomType.ToString())
-                                                                   , new KeyValuePair<string, string>("name", str)
+                                                                   , new KeyValuePair<string, string>("name", roomName)
                                                                    , new KeyValuePair<string, string>("stakes", minimumAmount.ToString())
-                                                                   , new KeyValuePair<string, string>("admission_game_money", num.ToString()));
+                                                                   , new KeyValuePair<string, string>("admission_game_money", admissionMoney.ToString()));
             }
         }
 
