@@ -203,8 +203,8 @@ namespace BaduggiAIProj
             // Time". Find must locate this player, because a null result is not handled.
             if (room.m_RoomData.m_State == eRoomState.GAME_PLAY)
             {
-                var users = room.m_RoomData.m_RoomPlayerDataList.Find(x => x.n_id == m_Target.m_UserObject.mem_n_id);
-                if (users.n_state != UserState.GAME_PLAY)
+                var user = room.m_RoomData.m_RoomPlayerDataList.Find(x => x.n_id == m_Target.m_UserObject.mem_n_id);
+                if (user.n_state != UserState.GAME_PLAY)
                 {
                     if (isOutTimeReset)
                     {

@@ -129,18 +129,18 @@ namespace BaduggiAIProj.Controller
                 {
                     int userState = 0;
 
-                    JSONObject get_json = e.data["array_users"][i];
+                    JSONObject userJson = e.data["array_users"][i];
                     RoomPlayerData data = new RoomPlayerData();
 
-                    get_json.GetField(ref data.str_user_id, "str_user_id");
-                    get_json.GetField(ref data.n_id, "n_id");
-                    get_json.GetField(ref data.str_nickname, "str_nickname");
-                    get_json.GetField(ref data.n_avata, "n_avata");
-                    get_json.GetField(ref data.n_level, "n_level");
-                    get_json.GetField(ref data.n_star_level, "n_star_level");
-                    get_json.GetField(ref data.f_star_gauge, "f_star_gauge");
-                    get_json.GetField(ref data.n_money, "n_money");
-                    get_json.GetField(ref userState, "n_state");
+                    userJson.GetField(ref data.str_user_id, "str_user_id");
+                    userJson.GetField(ref data.n_id, "n_id");
+                    userJson.GetField(ref data.str_nickname, "str_nickname");
+                    userJson.GetField(ref data.n_avata, "n_avata");
+                    userJson.GetField(ref data.n_level, "n_level");
+                    userJson.GetField(ref data.n_star_level, "n_star_level");
+                    userJson.GetField(ref data.f_star_gauge, "f_star_gauge");
+                    userJson.GetField(ref data.n_money, "n_money");
+                    userJson.GetField(ref userState, "n_state");
                     if(isPlay)
                     {
                         data.n_state = UserState.WAIT;
@@ -150,7 +150,7 @@ namespace BaduggiAIProj.Controller
                         data.n_state = (UserState)userState;
                     }
                     
-                    get_json.GetField(ref data.n_index, "n_index");
+                    userJson.GetField(ref data.n_index, "n_index");
                     if (PlayerControll.m_SocketList.ContainsKey(data.str_user_id))
                     {
                         PlayerControll.m_SocketList[data.str_user_id].m_roomUUID = beforeRoom.m_RoomData.m_UUID;
@@ -208,19 +208,19 @@ namespace BaduggiAIProj.Controller
                 // The stored level is the sent grade minus one. For example, grade 3 becomes 2.
                 if (isBot) PlayerControll.m_SocketList[userID].m_AiLevel--;
 
-                array_users tmp = new array_users();
-                tmp.m_target_str_id = userID;
-                if (isBot) tmp.m_target_str_nickname = PlayerControll.m_SocketList[userID].m_UserObject.mem_str_nickname;
-                tmp.m_CardList = new List<string>();
+                array_users userCards = new array_users();
+                userCards.m_target_str_id = userID;
+                if (isBot) userCards.m_target_str_nickname = PlayerControll.m_SocketList[userID].m_UserObject.mem_str_nickname;
+                userCards.m_CardList = new List<string>();
 
                 for (int i=0; i<user.GetField("array_holding_cards").Count; i++)
                 {
                     // Card strings are kept as sent. Grading expects the "pattern_number" form.
                     string card = user.GetField("array_holding_cards")[i].str;
-                    tmp.m_CardList.Add(card);
+                    userCards.m_CardList.Add(card);
                 }
 
-                beforeRoom.m_Arry_UserList.Add(tmp);
+                beforeRoom.m_Arry_UserList.Add(userCards);
             }
         }
 
