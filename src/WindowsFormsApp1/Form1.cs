@@ -72,7 +72,7 @@ namespace WindowsFormsApp1
 			key = int.Parse(names[0].Replace("Bot", string.Empty));
 			// Index 0 holds the start number and index 1 the count, matching the int[2] slots in
 			// m_BotSetting.
-			index = strName.Contains("Input") == true ? 0 : 1;
+			index = strName.Contains("Input") ? 0 : 1;
 			SetData(key, index, sender);
 		}
 
@@ -152,8 +152,8 @@ namespace WindowsFormsApp1
 
 		private void AI_Condition_Button_Click(object sender, EventArgs e)
 		{
-			Form_AiCondition m_AiCondition = new Form_AiCondition();
-			m_AiCondition.ShowDialog();
+			Form_AiCondition aiCondition = new Form_AiCondition();
+			aiCondition.ShowDialog();
 		}
 
 		private void PresetButtonClick(object sender, EventArgs e)

@@ -56,7 +56,7 @@ namespace BaduggiAIProj.Controller
                 for (int i = 0; i < v.Value[1]; i++)
                 {
                     int playerIndex = v.Value[0] + i;
-                    string id = string.Format("btest" + playerIndex.ToString("D3"));
+                    string id = "btest" + playerIndex.ToString("D3");
 
                     // The level rises by one per setting entry in dictionary enumeration order, so
                     // the first entry gets 30, the next 31, and so on.

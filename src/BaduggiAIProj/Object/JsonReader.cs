@@ -16,9 +16,7 @@ namespace BaduggiAIProj.Object
 
         public static TSerializerClass FromJson<TSerializerClass>(string data)
         {
-            TSerializerClass _data = Newtonsoft.Json.JsonConvert.DeserializeObject<TSerializerClass>(data);
-
-            return _data;
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<TSerializerClass>(data);
         }
 
         public static string ToJson(object data)
