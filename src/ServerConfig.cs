@@ -18,24 +18,23 @@ public static class ServerConfig
     {
         get
         {
-            string m_url = string.Empty;
+            string url = string.Empty;
 
-            var t = File.ReadAllText("Resources/Config.json");
-            m_ConfigFile = new JSONObject(t).GetField("Server url config");
+            m_ConfigFile = new JSONObject(File.ReadAllText("Resources/Config.json")).GetField("Server url config");
             switch (m_ServerType)
             {
                 case ServerType.eDev:
-                    m_ConfigFile.GetField(ref m_url, "Dev");
+                    m_ConfigFile.GetField(ref url, "Dev");
                     break;
                 case ServerType.eLocal:
-                    m_ConfigFile.GetField(ref m_url, "Local");
+                    m_ConfigFile.GetField(ref url, "Local");
                     break;
                 case ServerType.eStage:
-                    m_ConfigFile.GetField(ref m_url, "Stage");
+                    m_ConfigFile.GetField(ref url, "Stage");
                     break;
             }
 
-            return m_url;
+            return url;
         }
     }
 
@@ -44,24 +43,23 @@ public static class ServerConfig
     /// </summary>
     public static string GetURL(ServerType serverType)
     {
-        string m_url = string.Empty;
+        string url = string.Empty;
 
-        var t = File.ReadAllText("Resources/Config.json");
-        m_ConfigFile = new JSONObject(t).GetField("Server url config");
+        m_ConfigFile = new JSONObject(File.ReadAllText("Resources/Config.json")).GetField("Server url config");
         switch (serverType)
         {
             case ServerType.eDev:
-                m_ConfigFile.GetField(ref m_url, "Dev");
+                m_ConfigFile.GetField(ref url, "Dev");
                 break;
             case ServerType.eLocal:
-                m_ConfigFile.GetField(ref m_url, "Local");
+                m_ConfigFile.GetField(ref url, "Local");
                 break;
             case ServerType.eStage:
-                m_ConfigFile.GetField(ref m_url, "Stage");
+                m_ConfigFile.GetField(ref url, "Stage");
                 break;
         }
 
-        return m_url;
+        return url;
     }
 
     /// <summary>
@@ -87,10 +85,7 @@ public static class ServerConfig
     {
         get
         {
-            JSONObject m_json;
-            var t = File.ReadAllText("./Resources/AiCondition.json");
-            m_json = new JSONObject(t);
-            return m_json;
+            return new JSONObject(File.ReadAllText("./Resources/AiCondition.json"));
         }
     }
 
@@ -100,14 +95,14 @@ public static class ServerConfig
     /// </summary>
     public static JSONObject AiToGetField(params string[] key)
     {
-        JSONObject m_json = m_AiDataFile;
+        JSONObject json = m_AiDataFile;
 
         for (int i = 0; i < key.Length; i++)
         {
-            m_json = m_json.GetField(key[i]);
+            json = json.GetField(key[i]);
         }
 
-        return m_json;
+        return json;
     }
 
     public static void SaveData(JSONObject node)
@@ -117,10 +112,8 @@ public static class ServerConfig
         {
             File.WriteAllText("./Resources/AiCondition.json", node.Print());
         }
-        catch (Exception e)
+        catch (Exception)
         {
-
-            string message = e.Message;
         }
     }
 }
