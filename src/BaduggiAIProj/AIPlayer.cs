@@ -581,8 +581,8 @@ namespace BaduggiAIProj
                     group = RoomControll.RoomDataList.Find((x) => x.m_RoomData.m_RoomPlayerDataList.Find((user) => user.n_id.Equals(id)) != null);
                 }
                 if (group == null) return;
-                if (group.m_Arry_UserList == null) return;
-                array_users recv = group.m_Arry_UserList.Find(x => x.m_target_str_id.Equals(currentUser));
+                if (group.m_ArrayUserList == null) return;
+                array_users recv = group.m_ArrayUserList.Find(x => x.m_target_str_id.Equals(currentUser));
                 // recv can be null, or its card list can be shorter than array_new_Card. Such
                 // failures are swallowed by the catch and only logged.
                 if (e.data["array_change_cards"].Count > 0)
@@ -623,7 +623,7 @@ namespace BaduggiAIProj
                 // This assumes the room is tracked. A null room would throw in the loop below.
                 RoomControll.RoomDataGroup user = Singleton<RoomControll>.Instance.FindRoom(str_room_uuid);
 
-                foreach (var data in user.m_Arry_UserList)
+                foreach (var data in user.m_ArrayUserList)
                 {
                     if (PlayerControll.m_SocketList.ContainsKey(data.m_target_str_id))
                     {

@@ -124,7 +124,7 @@ namespace BaduggiAIProj.Tests
 
             // A real user dealt after the bot keeps its hand in the room.
             bot.RecvPacket(StandIn.Event("ntStartPlay", new { mem_str_uuid = "real-room", array_users = new[] { botSeat, realSeat } }));
-            Assert.Equal(new[] { bot.m_ID, "real01" }, room.m_Arry_UserList.Select(hand => hand.m_target_str_id));
+            Assert.Equal(new[] { bot.m_ID, "real01" }, room.m_ArrayUserList.Select(hand => hand.m_target_str_id));
             StandIn.RemoveRoom("real-room", bot);
             StandIn.StopBots();
         }

@@ -56,7 +56,7 @@ namespace BaduggiAIProj.Tests
             // Four suits make a made hand, which is kept whole, the pair of 1s too.
             array_users hand = Hand(bot.m_ID, "S_1", "D_1", "H_3", "C_4");
             StandIn.AddRoom("change-room", eRoomState.WAIT, bot);
-            RoomControll.Instance.FindRoom("change-room").m_Arry_UserList.Add(hand);
+            RoomControll.Instance.FindRoom("change-room").m_ArrayUserList.Add(hand);
             new CEventChangeCard(hand).Init(bot);
             StandIn.WaitUntil(() => StandIn.Logged("requestChangeCards {\"str_user_id\":\"btest045\",\"array_change_cards\":[]}"), 10, "a made hand was not kept");
 

@@ -129,7 +129,7 @@ namespace BaduggiAIProj.Tests
             {
                 m_RoomData = new RoomData { m_UUID = uuid, m_State = state, m_RoomPlayerDataList = new List<RoomPlayerData>
                     { new RoomPlayerData { str_user_id = bot.m_ID, n_id = bot.m_UserObject.mem_n_id, n_state = UserState.WAIT } } },
-                m_Arry_UserList = new List<array_users>(),
+                m_ArrayUserList = new List<array_users>(),
             });
             bot.m_roomUUID = uuid;
         }

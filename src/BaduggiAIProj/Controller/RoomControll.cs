@@ -14,7 +14,7 @@ namespace BaduggiAIProj.Controller
         public class RoomDataGroup
         {
             public RoomData m_RoomData;
-            public List<array_users> m_Arry_UserList;
+            public List<array_users> m_ArrayUserList;
         }
 
         public static List<RoomDataGroup> RoomDataList = new List<RoomDataGroup>();
@@ -60,7 +60,7 @@ namespace BaduggiAIProj.Controller
                     {
                         m_RoomPlayerDataList = new List<RoomPlayerData>()
                     },
-                    m_Arry_UserList = new List<array_users>()
+                    m_ArrayUserList = new List<array_users>()
                 };
 
                 e.data.GetField(ref beforeRoom.m_RoomData.m_UUID, uuid_str);
@@ -186,10 +186,10 @@ namespace BaduggiAIProj.Controller
             }
             
             // Cards from any previous game in this room are discarded.
-            if (beforeRoom.m_Arry_UserList == null)
-                beforeRoom.m_Arry_UserList = new List<array_users>();
+            if (beforeRoom.m_ArrayUserList == null)
+                beforeRoom.m_ArrayUserList = new List<array_users>();
             else
-                beforeRoom.m_Arry_UserList.Clear();
+                beforeRoom.m_ArrayUserList.Clear();
 
             beforeRoom.m_RoomData.m_State = eRoomState.GAME_PLAY;
             beforeRoom.m_RoomData.m_RoomPlayerDataList.ForEach((x) => x.n_state = UserState.GAME_PLAY);
@@ -220,7 +220,7 @@ namespace BaduggiAIProj.Controller
                     userCards.m_CardList.Add(card);
                 }
 
-                beforeRoom.m_Arry_UserList.Add(userCards);
+                beforeRoom.m_ArrayUserList.Add(userCards);
             }
         }
 
@@ -248,7 +248,7 @@ namespace BaduggiAIProj.Controller
             if (beforeRoom == null)
                 return null;
 
-            return beforeRoom.m_Arry_UserList;
+            return beforeRoom.m_ArrayUserList;
         }
 
 
