@@ -156,7 +156,7 @@ public class MainFrame : Singleton<MainFrame>
                 // A dropped bot stops its AI thread; one dropped before its login has no frame yet.
                 RemoveList.ForEach(x =>
                 {
-                    if (PlayerControll.m_SocketList.TryGetValue(x, out var bot) && bot?.m_Frame != null)
+                    if (PlayerControll.m_SocketList.TryGetValue(x, out var bot) && bot.m_Frame != null)
                         bot.StopAi();
                     PlayerControll.m_SocketList.Remove(x);
                 });

@@ -203,10 +203,13 @@ namespace BaduggiAIProj.Controller
 
                 // Only a bot of the table takes the level; a real user's hand is kept all the same.
                 bool isBot = PlayerControll.m_SocketList.ContainsKey(userID);
-                if (isBot) user.GetField(ref PlayerControll.m_SocketList[userID].m_AiLevel, "n_ai_grade");
+                if (isBot)
+                {
+                    user.GetField(ref PlayerControll.m_SocketList[userID].m_AiLevel, "n_ai_grade");
 
-                // The stored level is the sent grade minus one. For example, grade 3 becomes 2.
-                if (isBot) PlayerControll.m_SocketList[userID].m_AiLevel--;
+                    // The stored level is the sent grade minus one. For example, grade 3 becomes 2.
+                    PlayerControll.m_SocketList[userID].m_AiLevel--;
+                }
 
                 array_users userCards = new array_users();
                 userCards.m_target_str_id = userID;
